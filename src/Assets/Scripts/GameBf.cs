@@ -1,6 +1,6 @@
 using UnityEngine;
 //声音与内容全部相关的游戏
-public class GameBf : MonoBehaviour {
+public class GameBf : MonoBehaviour, ControlImageTargetIn {
 	int RoundNum;
 	const int RoundMax=5;
 	bool IsEvent=true;

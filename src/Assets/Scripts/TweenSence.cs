@@ -12,6 +12,8 @@ public class TweenSence : MonoBehaviour {
 	void GotoScene(){
 		if(PlayerPrefs.GetString("SenceName")==null || PlayerPrefs.GetString("SenceName").Equals(string.Empty)){
 			Application.LoadLevel("EnCardTest");
+		}else{
+			Application.LoadLevel(PlayerPrefs.GetString("SenceName"));
 		}
 	}
 

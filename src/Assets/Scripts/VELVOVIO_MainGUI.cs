@@ -1276,7 +1276,7 @@ public class VELVOVIO_MainGUI : MonoBehaviour {
 				}
 				if(GUI.Button(helpbtnRect,(Texture2D)Resources.Load("velvovioImages/helpBtn",typeof(Texture2D)),GUIStyle.none))//帮助
 				{
-					Debug.Log(Application.dataPath);
+					setting=2;
 				}
 				if(displayfont==1)/*脱离模式，注释*/
 				{

@@ -1,0 +1,7 @@
+public interface ControlImageTargetIn
+{
+    void StartInit();
+    void OnTrackingFound();
+    void OnTrackingLost();
+    void OnGameOver();
+}
