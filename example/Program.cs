@@ -45,6 +45,7 @@ public static class Program
                 Vector2 point = words.Length == 3 ? At(Number(words[1]), Number(words[2])) : OnScreen(string.Join(" ", words, 1, words.Length - 1));
                 Touch(point, TouchPhase.Began);
                 Touch(point, TouchPhase.Ended);
+                Frames(1);
                 return true;
             case "drag":
                 Drag(At(Number(words[1]), Number(words[2])), At(Number(words[3]), Number(words[4])));
@@ -106,6 +107,7 @@ public static class Program
             Touch(new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t), TouchPhase.Moved);
         }
         Touch(to, TouchPhase.Ended);
+        Frames(1);
     }
 
     // Two fingers, one above and one below the middle of the screen, move from D1 to D2 pixels apart.
@@ -121,6 +123,7 @@ public static class Program
                 new Touch { fingerId = 1, position = new Vector2(Screen.width / 2f, Screen.height / 2f - d / 2), phase = phase });
             Frames(1);
         }
+        Frames(1);
     }
 
     // The camera sees the card NAME, and loses the one it saw before.
@@ -149,7 +152,7 @@ public static class Program
             Vector3 p = camera.WorldToScreenPoint(t.position);
             if (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height) continue;
             Material m = renderer.material;
-            string line = string.Format("  object {0} at ({1:F0}, {2:F0}) rotation {3} scale {4}", t.path, p.x, Screen.height - p.y, t.rotation.eulerAngles, t.localScale);
+            string line = string.Format("  object {0} at ({1:F0}, {2:F0}) rotation {3} scale {4}", t.path, p.x, Screen.height - p.y, t.rotation.eulerAngles, t.lossyScale);
             if (m.mainTexture) line += " texture " + m.mainTexture.name + " offset " + m.mainTextureOffset;
             Console.WriteLine(line);
         }
