@@ -155,7 +155,7 @@ namespace UnityEngine
         public static int height = 1080;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public enum KeyCode { None, Escape, Home }
 
@@ -186,7 +186,7 @@ namespace UnityEngine
             }
             mouse = fingers[0].position;
             mouseDown = fingers[0].phase == TouchPhase.Began;
-            mouseUp = fingers[0].phase == TouchPhase.Ended || fingers[0].phase == TouchPhase.Canceled;
+            mouseUp = fingers[0].phase == TouchPhase.Ended;
             mouseHeld = !mouseUp;
             if (mouseDown) pressedAt = fingers[0].position;
         }
@@ -198,7 +198,7 @@ namespace UnityEngine
             keyDown = KeyCode.None;
             List<Touch> left = new List<Touch>();
             foreach (Touch t in touches)
-                if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled) left.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary });
+                if (t.phase != TouchPhase.Ended) left.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary });
             SetTouches(left.ToArray());
         }
 
