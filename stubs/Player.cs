@@ -218,7 +218,6 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static string loadedLevelName { get; internal set; }
         public static string persistentDataPath { get { return "/data/data/com.velvovio.armagiccards/files"; } }
-        public static string dataPath { get { return "/data/app/com.velvovio.armagiccards.apk"; } }
 
         public static void LoadLevel(string name) { Player.levelToLoad = name; }
 
