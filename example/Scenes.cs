@@ -1,5 +1,4 @@
 // The scenes, built in code with the names and components the scripts look up; art and sounds are named placeholders.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class Scenes
@@ -237,30 +236,15 @@ public static class Scenes
         Button("JiFReset", score, 2, -3).SetActive(false);
 
         GameObject control = Make("MainControl", null);
-        AudioClip[] intro = { Clip(name + " intro cn", 2) };
-        AudioClip[] introEn = { Clip(name + " intro en", 2) };
-        Texture2D[] resaults = Textures("right", "wrong");
-        Texture2D[] marks = Textures("0", "1");
-        Texture2D[] time = Textures("time 0", "time 1", "time 2", "time 3", "time 4");
+        string[] words;
+        dynamic game;
         if (name == "G1")
         {
             G1Control g1 = control.AddComponent<G1Control>();
-            string[] words = new string[10];
+            game = g1;
+            words = new string[10];
             for (int i = 0; i < words.Length; i++) words[i] = "kp " + i;
-            Voices(words, out g1.AudKpCN, out g1.AudKpEN);
-            Answers(out g1.AudRight, out g1.AudRightCn, out g1.AudWorng, out g1.AudWorngCn);
-            g1.AudCN = intro;
-            g1.AudEN = introEn;
-            g1.RightEf = Clip("right effect", 0.5f);
-            g1.WorngEf = Clip("wrong effect", 0.5f);
-            g1.ResaultTex = resaults;
-            g1.QuanRW = marks;
-            g1.TimeTex = time;
             g1.KpImage = Textures("0", "1", "2", "3", "4", "5", "6", "7", "8", "9");
-            g1.Quan = quan;
-            g1.Resault = resault;
-            g1.TimerObj = timer;
-            g1.csi = scoring;
             g1.Box = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
@@ -276,53 +260,47 @@ public static class Scenes
         else if (name == "G2")
         {
             G2Control g2 = control.AddComponent<G2Control>();
-            string[] parts = { "ear", "eye", "face", "foot", "hair", "hand", "nose", "tummy" };
-            Voices(parts, out g2.AudKpCN, out g2.AudKpEN);
-            Answers(out g2.AudRight, out g2.AudRightCn, out g2.AudWorng, out g2.AudWorngCn);
-            g2.AudCN = intro;
-            g2.AudEN = introEn;
-            g2.RightEf = Clip("right effect", 0.5f);
-            g2.WorngEf = Clip("wrong effect", 0.5f);
-            g2.ResaultTex = resaults;
-            g2.QuanRW = marks;
-            g2.TimeTex = time;
-            g2.Quan = quan;
-            g2.Resault = resault;
-            g2.TimerObj = timer;
-            g2.csi = scoring;
-            g2.MainObj = Character(new[] { "dj 0" }, parts);
+            game = g2;
+            words = new[] { "ear", "eye", "face", "foot", "hair", "hand", "nose", "tummy" };
+            g2.MainObj = Character(new[] { "dj 0" }, words);
             g2.MainObj.AddComponent<UVAnimation>();
-            for (int i = 0; i < parts.Length; i++)
-                Touchable(Make(parts[i], g2.MainObj, -3 + 2 * (i % 4), 1 - 2.5f * (i / 4), -0.5f), 1.5f, 1.5f, 0.1f, true);
+            for (int i = 0; i < words.Length; i++)
+                Touchable(Make(words[i], g2.MainObj, -3 + 2 * (i % 4), 1 - 2.5f * (i / 4), -0.5f), 1.5f, 1.5f, 0.1f, true);
         }
         else
         {
             G3Control g3 = control.AddComponent<G3Control>();
-            string[] foods = { "biscuit", "bread", "cake", "candy", "chicken", "egg", "fish", "icecream", "meat", "noodles", "rice", "soup" };
-            Voices(foods, out g3.AudKpCN, out g3.AudKpEN);
-            Answers(out g3.AudRight, out g3.AudRightCn, out g3.AudWorng, out g3.AudWorngCn);
-            g3.AudCN = intro;
-            g3.AudEN = introEn;
-            g3.RightEf = Clip("right effect", 0.5f);
-            g3.WorngEf = Clip("wrong effect", 0.5f);
-            g3.ResaultTex = resaults;
-            g3.QuanRW = marks;
-            g3.TimeTex = time;
-            g3.Quan = quan;
-            g3.Resault = resault;
-            g3.TimerObj = timer;
-            g3.csi = scoring;
+            game = g3;
+            words = new[] { "biscuit", "bread", "cake", "candy", "chicken", "egg", "fish", "icecream", "meat", "noodles", "rice", "soup" };
             g3.MainObj = Character(new[] { "dj 0", "hd 0", "hd 1" }, new string[0]);
             g3.MainObj.transform.localPosition = new Vector3(-5, 1, 0);
-            g3.ShiWu = new GameObject[foods.Length];
-            for (int i = 0; i < foods.Length; i++)
+            g3.ShiWu = new GameObject[words.Length];
+            for (int i = 0; i < words.Length; i++)
             {
-                GameObject food = Shown(foods[i], null, -1.5f + 1.7f * (i % 6), 1.5f - 2.5f * (i / 6), 0, true);
+                GameObject food = Shown(words[i], null, -1.5f + 1.7f * (i % 6), 1.5f - 2.5f * (i / 6), 0, true);
                 Touchable(food, 1.5f, 1.5f, 0.1f, true);
                 Shown("light", food, 0, 0, -0.1f, true);
                 g3.ShiWu[i] = food;
             }
         }
+        // The fields the three game controls share, under the same names.
+        game.AudKpCN = Clips(words, " cn");
+        game.AudKpEN = Clips(words, " en");
+        game.AudRight = Clips(new[] { "right 0", "right 1", "right 2" }, " en");
+        game.AudRightCn = Clips(new[] { "right 0", "right 1", "right 2" }, " cn");
+        game.AudWorng = Clips(new[] { "wrong 0", "wrong 1", "wrong 2" }, " en");
+        game.AudWorngCn = Clips(new[] { "wrong 0", "wrong 1", "wrong 2" }, " cn");
+        game.AudCN = Clips(new[] { name + " intro" }, " cn", 2);
+        game.AudEN = Clips(new[] { name + " intro" }, " en", 2);
+        game.RightEf = Clip("right effect", 0.5f);
+        game.WorngEf = Clip("wrong effect", 0.5f);
+        game.ResaultTex = Textures("right", "wrong");
+        game.QuanRW = Textures("0", "1");
+        game.TimeTex = Textures("time 0", "time 1", "time 2", "time 3", "time 4");
+        game.Quan = quan;
+        game.Resault = resault;
+        game.TimerObj = timer;
+        game.csi = scoring;
         control.AddComponent<UIEventControl>();
     }
 
@@ -333,18 +311,9 @@ public static class Scenes
         return button;
     }
 
-    static void Voices(string[] words, out AudioClip[] chinese, out AudioClip[] english)
+    static AudioClip[] Clips(string[] names, string language, float length = 1)
     {
-        chinese = System.Array.ConvertAll(words, w => Clip(w + " cn", 1));
-        english = System.Array.ConvertAll(words, w => Clip(w + " en", 1));
-    }
-
-    static void Answers(out AudioClip[] right, out AudioClip[] rightCn, out AudioClip[] wrong, out AudioClip[] wrongCn)
-    {
-        right = new[] { Clip("right 0 en", 1), Clip("right 1 en", 1), Clip("right 2 en", 1) };
-        rightCn = new[] { Clip("right 0 cn", 1), Clip("right 1 cn", 1), Clip("right 2 cn", 1) };
-        wrong = new[] { Clip("wrong 0 en", 1), Clip("wrong 1 en", 1), Clip("wrong 2 en", 1) };
-        wrongCn = new[] { Clip("wrong 0 cn", 1), Clip("wrong 1 cn", 1), Clip("wrong 2 cn", 1) };
+        return System.Array.ConvertAll(names, n => Clip(n + language, length));
     }
 
     static GameObject Character(string[] idle, string[] parts)

@@ -8,12 +8,6 @@ public class CardTests
     const string Start = "wait 2; tap 1820 115; ";
     const string Chinese = "tap 357 918; ";
 
-    static string Caption(string[] screen)
-    {
-        string label = screen.LastOrDefault(l => l.StartsWith("  gui label ") && !l.EndsWith("版本V3.0"));
-        return label == null ? null : label.Substring(label.IndexOf(')') + 2);
-    }
-
     static int After(Host host, string line, int from)
     {
         int i = host.Index(line, from);
@@ -25,7 +19,7 @@ public class CardTests
     public void SeenCardSpeaksItsNameThenEachTapPlaysTheNextInteraction()
     {
         Host english = new Host(Start + "card fish2; wait 0.5; screen; wait 2; tap fish2_prefab; wait 2; tap fish2_prefab; wait 2; card; wait 0.5");
-        Assert.Equal("fish", Caption(english.Screens()[0]));
+        Assert.Equal("fish", Host.Caption(english.Screens()[0]));
         int at = After(english, "sound fish2/audio/en fish2 en", 0);
         at = After(english, "animation fish2/fish2_prefab cc 0", at);
         at = After(english, "animation fish2/fish2_prefab dj 0", at);
@@ -40,7 +34,7 @@ public class CardTests
         Assert.True(english.Index("hidden fish2/fish2_prefab", at) > at);
 
         Host chinese = new Host(Start + Chinese + "card fish2; wait 0.5; screen; card light; wait 2.5; tap light_prefab; wait 2; tap light_prefab; wait 0.5");
-        Assert.Equal("鱼", Caption(chinese.Screens()[0]));
+        Assert.Equal("鱼", Host.Caption(chinese.Screens()[0]));
         Assert.True(chinese.Has("sound fish2/audio/cn fish2 cn"));
         Assert.False(chinese.Has("sound fish2/audio/en fish2 en"));
         int hidden = After(chinese, "hidden LightMask", chinese.Index("animation light/light_prefab hd 0"));
@@ -96,13 +90,13 @@ public class CardTests
     {
         Host english = new Host(Start + "card Q1; wait 2.5; tap Q1_prefab; wait 0.5; screen; wait 1.5; screen; tap Q1_prefab; wait 0.5; screen");
         var screens = english.Screens();
-        Assert.Equal("Hello!", Caption(screens[0]));
-        Assert.Null(Caption(screens[1]));
-        Assert.Equal("How are you?", Caption(screens[2]));
+        Assert.Equal("Hello!", Host.Caption(screens[0]));
+        Assert.Null(Host.Caption(screens[1]));
+        Assert.Equal("How are you?", Host.Caption(screens[2]));
         Assert.True(english.Has("sound Q1/audio/hd 0 Q1 hd 0"));
 
         Host chinese = new Host(Start + Chinese + "card Q1; wait 2.5; tap Q1_prefab; wait 0.5; screen");
-        Assert.Equal("你好！", Caption(chinese.Screens()[0]));
+        Assert.Equal("你好！", Host.Caption(chinese.Screens()[0]));
         Assert.True(chinese.Has("sound Q1/audio/hdc 0 Q1 hdc 0"));
     }
 

@@ -92,6 +92,13 @@ public class Host
         return screen.FirstOrDefault(l => l.StartsWith("  object " + path + " at "));
     }
 
+    // The caption of the card in view: the screen's label that is not the version label.
+    public static string Caption(string[] screen)
+    {
+        string label = screen.LastOrDefault(l => l.StartsWith("  gui label ") && !l.EndsWith("版本V3.0"));
+        return label == null ? null : label.Substring(label.IndexOf(')') + 2);
+    }
+
     // The numbers of a "(a, b, c)" after the word in a screen line.
     public static float[] Values(string line, string word)
     {

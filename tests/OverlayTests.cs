@@ -10,12 +10,6 @@ public class OverlayTests
 
     static bool Draws(string[] screen, string what) { return screen.Any(l => l.StartsWith("  gui ") && l.EndsWith(" " + what)); }
 
-    static string Caption(string[] screen)
-    {
-        string label = screen.LastOrDefault(l => l.StartsWith("  gui label ") && !l.EndsWith("版本V3.0"));
-        return label == null ? null : label.Substring(label.IndexOf(')') + 2);
-    }
-
     [Fact]
     public void FirstRunPageClosesOnTheFrameAndTheVersion()
     {
@@ -54,14 +48,14 @@ public class OverlayTests
     {
         Host host = new Host(Start + "card fish2; wait 2.5; screen; tap 357 918; wait 0.2; screen; tap 130 920; tap fish2_prefab; wait 2; tap 130 920; tap fish2_prefab; wait 2; tap 120 700; wait 0.2; screen; tap 120 700; tap 482 918; wait 0.2; screen");
         var screens = host.Screens();
-        Assert.Equal("fish", Caption(screens[0]));
-        Assert.Equal("鱼", Caption(screens[1]));
+        Assert.Equal("fish", Host.Caption(screens[0]));
+        Assert.Equal("鱼", Host.Caption(screens[1]));
         int silent = host.Index("animation fish2/fish2_prefab hd 0");
         int spoken = host.Index("animation fish2/fish2_prefab hd 1");
         Assert.DoesNotContain(host.Lines.Skip(silent).Take(spoken - silent), l => l.StartsWith("sound fish2/audio/cn") || l.StartsWith("sound fish2/audio/en"));
         Assert.True(host.Index("sound fish2/audio/cn fish2 cn", spoken) > spoken);
-        Assert.Null(Caption(screens[2]));
-        Assert.Equal("fish", Caption(screens[3]));
+        Assert.Null(Host.Caption(screens[2]));
+        Assert.Equal("fish", Host.Caption(screens[3]));
     }
 
     [Fact]
