@@ -42,9 +42,12 @@ public class GameTests
     public void G1PlaysFiveRoundsThenScoresTheRightAnswers()
     {
         Host host = Host.Started();
-        Assert.Contains("sound Main Camera G1 intro cn", host.Do(Start + "card G1; wait 2; tap BinOk; " + Round));
+        string[] lines = host.Do(Start + "card G1; wait 2; tap BinOk; " + Round);
+        Assert.Contains("sound Main Camera G1 intro cn", lines);
+        Assert.Contains("shown Timer", lines);
 
-        string[] lines = host.Do("tap " + BoxShowing(host, Word(host)) + "; wait 0.5");
+        lines = host.Do("tap " + BoxShowing(host, Word(host)) + "; wait 0.5");
+
         Assert.Contains("texture Resault right", lines);
         Assert.Contains("texture Quan1/mark 0", lines);
         Assert.Contains("sound Main Camera right effect", lines);
@@ -86,11 +89,17 @@ public class GameTests
     }
 
     [Fact]
-    public void ResetInARoundStopsItsTimerAndStartsAfresh()
+    public void ResetInARoundStopsItsSoundsAndTimerAndStartsAfresh()
     {
         Host host = Host.Started();
-        host.Do(Start + "card G1; wait 2; tap BinOk; wait 5");
-        string[] lines = host.Do("tap Reset; wait 0.5; screen");
+        host.Do(Start + "card G1; wait 2; tap BinOk; wait 2.5");
+        string[] lines = host.Do("tap Reset; wait 2");
+        Assert.Equal("sound Main Camera stopped", lines[0]);
+        Assert.Contains("sound Main Camera G1 intro cn", lines);
+        Assert.DoesNotContain(lines, l => l.StartsWith("texture Box1 "));
+
+        lines = host.Do("wait 3; tap Reset; wait 0.5; screen");
+        Assert.Contains("shown Timer", lines);
         Assert.Contains("sound Main Camera G1 intro cn", lines);
         Assert.Equal(0, Host.Values(Host.Object(Host.Screens(lines).Last(), "Box1"), "rotation")[1]);
         lines = host.Do("wait 5");
