@@ -62,27 +62,34 @@ public class CardTests
         Assert.NotEqual(Host.Values(Host.Object(before, "car/car_prefab/brw"), "rotation")[2], Host.Values(Host.Object(after, "car/car_prefab/brw"), "rotation")[2]);
     }
 
-    static float Apart(float a, float b)
+    // Whether a hand at this angle lies on the arc it swept from one moment to the other, give or take the tolerance.
+    static bool OnArc(float angle, float from, float to, float tolerance)
     {
-        float d = Math.Abs(a - b) % 360;
-        return Math.Min(d, 360 - d);
+        float span = ((to - from) % 360 + 360) % 360;
+        float ahead = ((angle - from + tolerance) % 360 + 360) % 360;
+        return ahead <= span + 2 * tolerance;
     }
+
+    static float Hour(DateTime t) { return t.Hour % 12 * 30 + t.Minute / 2f; }
+    static float Minute(DateTime t) { return t.Minute * 6 + t.Second / 10f; }
+    static float Second(DateTime t) { return t.Second * 6; }
 
     [Fact]
     public void ClockHandsShowTheTimeOfDayAndMoveOn()
     {
-        DateTime now = DateTime.Now;
+        DateTime before = DateTime.Now;
         Host host = new Host(Start + "card clock; screen; wait 2; screen");
+        DateTime after = DateTime.Now;
         string group = "clock/clock_prefab/clock_body/group4/";
         string[] seen = host.Screens()[0];
         float hour = Host.Values(Host.Object(seen, group + "shi"), "rotation")[2];
         float minute = Host.Values(Host.Object(seen, group + "fen"), "rotation")[2];
         float second = Host.Values(Host.Object(seen, group + "miao"), "rotation")[2];
-        Assert.True(Apart(hour, now.Hour % 12 * 30 + now.Minute / 2f) <= 1, "hour hand " + hour);
-        Assert.True(Apart(minute, now.Minute * 6 + now.Second / 10f) <= 7, "minute hand " + minute);
-        Assert.True(Apart(second, now.Second * 6) <= 12, "second hand " + second);
+        Assert.True(OnArc(hour, Hour(before), Hour(after), 1), "hour hand " + hour);
+        Assert.True(OnArc(minute, Minute(before), Minute(after), 7), "minute hand " + minute);
+        Assert.True(OnArc(second, Second(before), Second(after), 1), "second hand " + second);
         float later = Host.Values(Host.Object(host.Screens()[1], group + "miao"), "rotation")[2];
-        Assert.InRange(Apart(later, second), 11, 13);
+        Assert.True(OnArc(later, second + 11, second + 13, 0), "two seconds later " + later);
     }
 
     [Fact]
