@@ -27,27 +27,25 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
 
     private void OnTrackingFound()
     {
-        foreach (Renderer component in GetComponentsInChildren<Renderer>(true))
-        {
-            component.enabled = true;
-        }
-        foreach (Collider component in GetComponentsInChildren<Collider>(true))
-        {
-            component.enabled = true;
-        }
+        ShowChildren(true);
         cliti.OnTrackingFound();
     }
 
     private void OnTrackingLost()
     {
+        ShowChildren(false);
+        cliti.OnTrackingLost();
+    }
+
+    private void ShowChildren(bool shown)
+    {
         foreach (Renderer component in GetComponentsInChildren<Renderer>(true))
         {
-            component.enabled = false;
+            component.enabled = shown;
         }
         foreach (Collider component in GetComponentsInChildren<Collider>(true))
         {
-            component.enabled = false;
+            component.enabled = shown;
         }
-        cliti.OnTrackingLost();
     }
 }
