@@ -52,6 +52,18 @@ public class CardTests
     }
 
     [Fact]
+    public void TaxiGoesOnFromItsEntryAndEachTapThenRollsAgainWhenTheRoundStartsOver()
+    {
+        Host host = new Host(Start + "card taxi; wait 2.5; tap taxi_prefab; wait 1.2; screen; wait 0.2; screen; wait 0.5; tap taxi_prefab; wait 2; screen; wait 0.5; screen");
+        int at = After(host, "animation taxi/taxi_prefab cc 0", 0);
+        foreach (string clip in new[] { "dj 0", "hd 0", "dj 1", "hd 1", "dj 0" })
+            at = After(host, "animation taxi/taxi_prefab " + clip, at);
+        float[] offsets = host.Screens().Select(s => Host.Values(Host.Object(s, "taxi/taxi_prefab/dimian_dimain"), "offset")[0]).ToArray();
+        Assert.Equal(offsets[0], offsets[1]);
+        Assert.True(offsets[3] < offsets[2]);
+    }
+
+    [Fact]
     public void TapOnTheGroundDrivesTheCarThereTurningWithWheelsSpinning()
     {
         Host host = new Host(Start + "card car; wait 3; screen; tap 1284 864; wait 4; screen");

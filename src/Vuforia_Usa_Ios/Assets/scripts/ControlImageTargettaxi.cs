@@ -648,7 +648,7 @@ using UnityEngine;
 			{
 				if(MainGob.animation.GetClip("cc 0"))
 				{
-				this.MainGob.animation.wrapMode = WrapMode.ClampForever;
+				this.MainGob.animation.wrapMode = WrapMode.Once;
 				this.MainGob.animation.Play("cc 0");
 				this.isTestAniCc = true;
 				}
@@ -703,7 +703,7 @@ using UnityEngine;
 				
 				if(MainGob.animation!=null && MainGob.animation.GetClip("hd "+SceneHdIndex))
 				{
-				MainGob.animation.wrapMode = WrapMode.ClampForever;
+				MainGob.animation.wrapMode = WrapMode.Once;
 				MainGob.animation.CrossFade("hd "+SceneHdIndex);
 				isTestAniHd = true;
 				}
