@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class AndroidJavaObject
     {
-        readonly string className;
+        protected readonly string className;
 
         public AndroidJavaObject(string className) { this.className = className; }
 
@@ -15,9 +15,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string className;
-
-        public AndroidJavaClass(string className) : base(className) { this.className = className; }
+        public AndroidJavaClass(string className) : base(className) { }
 
         public FieldType GetStatic<FieldType>(string fieldName) where FieldType : AndroidJavaObject
         {
