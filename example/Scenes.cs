@@ -138,6 +138,8 @@ public static class Scenes
         return card;
     }
 
+    static readonly string[] ModelClips = { "cc 0", "dj 0", "dj 1", "hd 0", "hd 1" };
+
     // NAME_prefab with its clips and collider, its sounds under "audio" and its particles.
     static GameObject Model(GameObject card, string particles)
     {
@@ -146,18 +148,16 @@ public static class Scenes
         Touchable(model, 4, 2, 4, false).center = new Vector3(0, 1, 0);
         model.layer = 0;
         Animation animation = model.AddComponent<Animation>();
-        animation.AddClip(new AnimationClip { length = 2 }, "cc 0");
-        animation.AddClip(new AnimationClip { length = 2 }, "dj 0");
-        animation.AddClip(new AnimationClip { length = 2 }, "dj 1");
-        animation.AddClip(new AnimationClip { length = 1.5f }, "hd 0");
-        animation.AddClip(new AnimationClip { length = 1.5f }, "hd 1");
         GameObject audio = Make("audio", card);
         Sound(Make("cn", audio), name + " cn", 1);
         Sound(Make("en", audio), name + " en", 1);
-        foreach (string clip in new[] { "cc 0", "dj 0", "dj 1", "hd 0", "hd 1" })
+        foreach (string clip in ModelClips)
+        {
+            animation.AddClip(new AnimationClip { length = clip.StartsWith("hd") ? 1.5f : 2 }, clip);
             Sound(Make(clip, audio), name + " " + clip, clip == "cc 0" ? 2 : 1.5f);
+        }
         GameObject particle = Make(particles, card);
-        foreach (string effect in new[] { "cc 0", "dj 0", "dj 1", "hd 0", "hd 1" })
+        foreach (string effect in ModelClips)
             Make(effect, particle).AddComponent<ParticleSystem>();
         return model;
     }
