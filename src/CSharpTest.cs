@@ -250,7 +250,7 @@ public class ControlImageTargetQ : MonoBehaviour, ControlImageTargetIn
 						break;
 					}
 				}
-				for(int i = 0; i < 8; i++)
+				for(int i = 0; i < ashd.Length; i++)
 				{
 					if(null != MainGob.animation.GetClip(Animations[2] + " " + i.ToString()))
 					{
@@ -585,6 +585,7 @@ public class ControlImageTargetQ : MonoBehaviour, ControlImageTargetIn
 						for(int i = 0; i < Chindcount; i++)
 						{
 							ParticleSystem childps = ps.gameObject.transform.GetChild(i).gameObject.particleSystem;
+							if(!childps) continue;
 							InitPar(childps,size,speed,loop);
 						}
 					}
@@ -600,6 +601,7 @@ public class ControlImageTargetQ : MonoBehaviour, ControlImageTargetIn
 						for(int i = 0; i < Chindcount; i++)
 						{
 							ParticleSystem childps = ps.gameObject.transform.GetChild(i).gameObject.particleSystem;
+							if(!childps) continue;
 							ControllPar(childps,offer,size,speed);
 						}
 					}
@@ -613,6 +615,7 @@ public class ControlImageTargetQ : MonoBehaviour, ControlImageTargetIn
 						for(int i = 0; i < Chindcount; i++)
 						{
 							ParticleSystem childps = ps.gameObject.transform.GetChild(i).gameObject.particleSystem;
+							if(!childps) continue;
 							childps.loop = loop;
 							if(play)
 							{

@@ -98,7 +98,7 @@ public class CardTests
         float minute = Host.Values(Host.Object(seen, group + "fen"), "rotation")[2];
         float second = Host.Values(Host.Object(seen, group + "miao"), "rotation")[2];
         Assert.True(OnArc(hour, Hour(before), Hour(after), 1), "hour hand " + hour);
-        Assert.True(OnArc(minute, Minute(before), Minute(after), 7), "minute hand " + minute);
+        Assert.True(OnArc(minute, Minute(before), Minute(after), 1), "minute hand " + minute);
         Assert.True(OnArc(second, Second(before), Second(after), 1), "second hand " + second);
         float later = Host.Values(Host.Object(host.Screens()[1], group + "miao"), "rotation")[2];
         Assert.True(OnArc(later, second + 11, second + 13, 0), "two seconds later " + later);

@@ -1,12 +1,32 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The project's own rules, called in the program's process: TimeIng's draws and ControlGloble's input helpers.
+// The project's own rules, called in the program's process: TimeIng's draws, ControlGloble's input helpers, and the
+// cards on models that the host's scenes do not hold, driven by the host's own commands.
 [Collection("in process")]
 public class ScriptRulesTests
 {
+    static readonly MethodInfo Command = typeof(Program).GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static);
+
+    static StringWriter Load(string scene, int width, int height)
+    {
+        Screen.width = width;
+        Screen.height = height;
+        StringWriter output = new StringWriter();
+        Player.Output = output;
+        Player.SceneBuilder = Scenes.Build;
+        Player.LoadScene(scene);
+        return output;
+    }
+
+    static void Do(string commands)
+    {
+        foreach (string command in commands.Split("; ")) Command.Invoke(null, new object[] { command.Split(' ') });
+    }
+
     [Fact]
     public void RandomIndexNeverGivesTheLastIndexAgain()
     {
@@ -41,6 +61,31 @@ public class ScriptRulesTests
             Assert.DoesNotContain(cut, two);
             Assert.NotEqual(two[0], two[1]);
         }
+    }
+
+    [Fact]
+    public void ModelsWithMoreClipsThanSlotsAndPlainChildrenUnderTheirParticlesGoRound()
+    {
+        string[] cards = { "fish2", "bus", "taxi", "car", "clock", "Q1" };
+        StringWriter output = Load("EnCard", 1920, 1080);
+        ControlGloble.CardTalkNameEn1 = Enumerable.Range(0, 8).Select(i => "line " + i).ToArray();
+        foreach (string card in cards)
+        {
+            Transform root = GameObject.Find(card).transform;
+            Animation animation = root.FindChild(card + "_prefab").animation;
+            for (int i = 2; i < 8; i++) animation.AddClip(new AnimationClip { length = 0.5f }, "hd " + i);
+            new GameObject("glow").transform.parent = root.FindChild(card == "Q1" ? "Q1_particle" : "particle").GetChild(0);
+        }
+        Do("wait 0.1; tap 1820 115");
+        foreach (string card in cards)
+        {
+            Do("card " + card + "; wait 2.5");
+            for (int i = 0; i < 9; i++) Do("tap " + card + "_prefab; wait 1.8");
+        }
+        string[] lines = output.ToString().Split('\n');
+        Assert.DoesNotContain(lines, l => l.StartsWith("error"));
+        foreach (string card in cards)
+            Assert.True(lines.Count(l => l == "animation " + card + "/" + card + "_prefab hd 0") >= 2, card);
     }
 
     [Fact]

@@ -50,6 +50,6 @@ public class ControlImageTargetGame : MonoBehaviour , ControlImageTargetIn
         
         ControlGloble.IsGameIng = false;
         ControlGloble.IsFound = false;
-        cliti.OnGameOver();
+        if (cliti != null) cliti.OnGameOver();
     }
 }

@@ -225,7 +225,7 @@ public class ControlImageTargetbus : MonoBehaviour , ControlImageTargetIn
                         break;
                     }
                 }
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < ashd.Length; i++)
                 {
                     if (null != MainGob.animation.GetClip(Animations[2] + " " + i.ToString()))
                     {
@@ -557,6 +557,7 @@ public class ControlImageTargetbus : MonoBehaviour , ControlImageTargetIn
             for (int i = 0; i < childCount; i++)
             {
                 tempPs = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!tempPs) continue;
                 InitPar(tempPs, size, speed, loop);
             }
         }
@@ -575,6 +576,7 @@ public class ControlImageTargetbus : MonoBehaviour , ControlImageTargetIn
             for (int i = 0; i < childCount; i++)
             {
                 tempPs = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!tempPs) continue;
 
                 ControllPar(tempPs, offer, size, speed);
             }
@@ -590,6 +592,7 @@ public class ControlImageTargetbus : MonoBehaviour , ControlImageTargetIn
             for (int i = 0; i < childCount; i++)
             {
                 tempPs = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!tempPs) continue;
                 tempPs.loop = loop;
                 if (play)
                 {

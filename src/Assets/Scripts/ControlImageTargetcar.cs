@@ -197,7 +197,7 @@ public class ControlImageTargetcar : MonoBehaviour, ControlImageTargetIn
 					break;
 				}
 			}
-			for(int i=0;i<8;i++)
+			for(int i=0;i<ashd.Length;i++)
 			{
 				if(null!=MainGob.animation.GetClip(Animations[2]+" "+i))
 				{
@@ -467,6 +467,7 @@ public class ControlImageTargetcar : MonoBehaviour, ControlImageTargetIn
 			ParticleSystem psc;
 			for (int i = 0; i < count; i++) {
 				psc = ps.transform.GetChild (i).gameObject.particleSystem;
+				if (!psc) continue;
 				InitPar (psc, size, speed, loop);
 			}
 		}
@@ -483,6 +484,7 @@ public class ControlImageTargetcar : MonoBehaviour, ControlImageTargetIn
 			ParticleSystem psc;
 			for (int i = 0; i < count; i++) {
 				psc = ps.transform.GetChild (i).gameObject.particleSystem;
+				if (!psc) continue;
 				ControllPar (psc, offer, size, speed);
 			}
 		}
@@ -495,6 +497,7 @@ public class ControlImageTargetcar : MonoBehaviour, ControlImageTargetIn
 			ParticleSystem psc;
 			for (int i = 0; i < count; i++) {
 				psc = ps.transform.GetChild (i).gameObject.particleSystem;
+				if (!psc) continue;
 				psc.loop = loop;
 				if (play) {
 					psc.Play (true);

@@ -185,7 +185,7 @@ public class ControlImageTargetclock : MonoBehaviour, ControlImageTargetIn
                     else
                         break;
                 }
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < asdj.Length; i++)
                 {
                     if (null != MainGob.animation.GetClip(Animations[2] + " " + i))
                         Cliphd = i;
@@ -480,6 +480,7 @@ public class ControlImageTargetclock : MonoBehaviour, ControlImageTargetIn
             for (int i = 0; i < count; i++)
             {
                 par = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!par) continue;
                 InitPar(par, size, speed,loop);
             }
         }
@@ -499,6 +500,7 @@ public class ControlImageTargetclock : MonoBehaviour, ControlImageTargetIn
             for (int i = 0; i < count; i++)
             {
                 par = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!par) continue;
                 ControllPar(par, offer, size, speed);
             }
         }
@@ -515,6 +517,7 @@ public class ControlImageTargetclock : MonoBehaviour, ControlImageTargetIn
             for (int i = 0; i < count; i++)
             {
                 par = ps.transform.GetChild(i).gameObject.particleSystem;
+                if (!par) continue;
                 par.loop = loop;
                 if (play)
                     par.Play(true);
@@ -642,7 +645,7 @@ public class ControlImageTargetclock : MonoBehaviour, ControlImageTargetIn
         NumFen = DtNow.Minute;
         NumMiao = DtNow.Second;
         Miao.transform.localRotation = Quaternion.Euler(0, 0, NumMiao * 6);
-        Fen.transform.localRotation = Quaternion.Euler(0, 0, (NumFen-1) * 6 + (NumMiao/60)*6);
+        Fen.transform.localRotation = Quaternion.Euler(0, 0, NumFen * 6 + (NumMiao/60)*6);
         Shi.transform.localRotation = Quaternion.Euler(0, 0, NumShi * 30 + (NumFen/60) * 30);
         HdTimeOut = false;
         Invoke("GoTimeIng", 0.1f);

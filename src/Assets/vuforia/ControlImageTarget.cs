@@ -152,7 +152,7 @@ public class ControlImageTarget : MonoBehaviour,ControlImageTargetIn {
 						break;
 					}
 				}
-				for(int i=0;i<8;i++){
+				for(int i=0;i<ashd.Length;i++){
 					if(null!=(MainGob.animation.GetClip(Animations[2]+" "+i))){
 						Cliphd=i;
 					}else{
@@ -379,6 +379,7 @@ public class ControlImageTarget : MonoBehaviour,ControlImageTargetIn {
 		if(tindex>0){
 			for(int i=0;i<tindex;i++){
 				ParticleSystem tempps=ps.transform.GetChild(i).gameObject.particleSystem;
+				if(!tempps) continue;
 				InitPar(tempps,size,speed,loop);
 			}	
 		}
@@ -392,6 +393,7 @@ public class ControlImageTarget : MonoBehaviour,ControlImageTargetIn {
 		if(tindex>0){
 			for(int i=0;i<tindex;i++){
 				ParticleSystem tempps=ps.transform.GetChild(i).gameObject.particleSystem;
+				if(!tempps) continue;
 				ControllPar(tempps,offer,size,speed);
 			}	
 		}
@@ -402,6 +404,7 @@ public class ControlImageTarget : MonoBehaviour,ControlImageTargetIn {
 		if(tindex>0){
 			for(int i=0;i<tindex;i++){
 				ParticleSystem tempps=ps.transform.GetChild(i).gameObject.particleSystem;
+				if(!tempps) continue;
 				tempps.loop=loop;
 				if(play){
 					tempps.Play(true);

@@ -213,7 +213,7 @@ using UnityEngine;
 				}
 				}
 				
-				for(int i=0;i<8;i++)
+				for(int i=0;i<ashd.Length;i++)
 				{			
 				if(null != MainGob.animation.GetClip(Animations[2]+" "+i))
 				{
@@ -532,6 +532,7 @@ using UnityEngine;
 				{
 					ParticleSystem p;
 					p = ps.transform.GetChild(i).gameObject.particleSystem;
+					if(!p) continue;
 					InitPar(p,size,speed,loop);
 				}
 			}
@@ -549,6 +550,7 @@ using UnityEngine;
 				{
 					ParticleSystem p;
 					p = ps.transform.GetChild(i).gameObject.particleSystem;
+					if(!p) continue;
 					ControllPar(p,offer,size,speed);
 				}
 			}
@@ -563,6 +565,7 @@ using UnityEngine;
 				{
 					ParticleSystem p;
 					p = ps.transform.GetChild(i).gameObject.particleSystem;
+					if(!p) continue;
 					
 					p.loop = loop;
 					if(play)
