@@ -37,11 +37,20 @@ public class CardGameTests
         Assert.Null(Message(host.Do("wait 4.5; screen")));
         Assert.Equal("lose", Message(host.Do("wait 1; screen")));
 
+        host.Do(Right + "wait 3.2; tap apple; wait 0.3; " + Right + "wait 3.2");
+        lines = host.Do("tap " + Word(host) + "; wait 0.3; screen");
+        Assert.Equal("win", Message(lines));
+        Assert.Contains(Host.Screens(lines).Last(), l => l.EndsWith(") 再来一局"));
+
         lines = host.Do("card; card Game3; wait 0.2; " + Left + "wait 0.2; screen");
         string[] screen = Host.Screens(lines).Last();
         Assert.DoesNotContain(screen, l => l.EndsWith(") Back") || l.EndsWith(") Go"));
         Assert.Contains(screen, l => l.EndsWith(" velvovioImages/kuang"));
         host.Finish();
+
+        Host muted = new Host(Start + "tap 130 920; card Game3; wait 0.5; " + Right + "wait 5.5; screen");
+        Assert.DoesNotContain(muted.Lines, l => l.StartsWith("sound Game3"));
+        Assert.Equal("lose", Message(muted.Lines));
     }
 
     [Fact]

@@ -79,7 +79,7 @@ public class G1Control : MonoBehaviour ,GControl{
 			}else{
 				AudSoe.PlayOneShot(AudEN[0]);
 			}
-			Invoke("TweenBeginGame",AudEN[0].length);
+			Invoke("TweenBeginGame",(UIEventControl.ENCN==0?AudCN[0]:AudEN[0]).length);
 			IsTween=true;
 		}catch(System.Exception){
 			

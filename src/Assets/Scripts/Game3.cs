@@ -77,6 +77,8 @@ public class Game3 : MonoBehaviour,ControlImageTargetIn {
 			}else if(ControlGloble.soundType ==1){
 				TweenObject(ascc[1],"gbegin");
 			}
+		}else{
+			TweenComplate("gbegin");
 		}
 	}
 
@@ -88,6 +90,8 @@ public class Game3 : MonoBehaviour,ControlImageTargetIn {
 				TweenObject(GameAudioCN[index],"gxuanze");
 			}else if(ControlGloble.soundType ==1){
 				TweenObject(GameAudioEN[index],"gxuanze");
+			}else{
+				TweenComplate("gxuanze");
 			}
 		}else if(args=="gxuanze"){//播放选择声音后，开始5秒钟倒计时
 			TimeIng(1,5);
@@ -142,6 +146,8 @@ public class Game3 : MonoBehaviour,ControlImageTargetIn {
 			}else if(ControlGloble.soundType ==1){
 				TweenObject(ascc[1],"gbegin");
 			}
+		}else{
+			TweenComplate("gbegin");
 		}
 	}
 	#endregion
@@ -171,7 +177,7 @@ public class Game3 : MonoBehaviour,ControlImageTargetIn {
 				ShowMessageBox(2f,"lose");
 			}
 			JuResults[RoundNum-1]=result;
-			GameState=2;
+			GameState=RoundNum<RoundMax?2:3;
 		}else{//最后显示积分界面
 			GameState=3;
 		}
@@ -248,6 +254,7 @@ public class Game3 : MonoBehaviour,ControlImageTargetIn {
 	}
 	public void OnGameOver(){
 		IsGameIng=false;
+		IsTimeIng=false;
 	}
 	void OnGUI(){
 		if(IsGameIng){

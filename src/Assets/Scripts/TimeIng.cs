@@ -79,7 +79,10 @@ public class TimeIng : MonoBehaviour {
 	//随机下标，不包含当前下标，cut为当前下标
 	public static int RandomIndex1(int max,int cut){
 		if(LastRandomNum1==-1){
-			LastRandomNum1=UnityEngine.Random.Range(0,max);
+			LastRandomNum1=UnityEngine.Random.Range(0,max-1);
+			if(LastRandomNum1>=cut){
+				LastRandomNum1++;
+			}
 		}else{
 			if(LastRandomNum1!=cut){
 				TempForRandom1=new int[max-2];

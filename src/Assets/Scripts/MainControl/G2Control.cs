@@ -125,7 +125,7 @@ public class G2Control : MonoBehaviour, GControl {
                 AudSoe.PlayOneShot(AudEN[0]);
             }
 
-            Invoke("TweenBeginGame", AudEN[0].length);
+            Invoke("TweenBeginGame", (UIEventControl.ENCN == 0 ? AudCN[0] : AudEN[0]).length);
             IsTween = true;
         }
         catch (System.Exception)
@@ -144,7 +144,7 @@ public class G2Control : MonoBehaviour, GControl {
         {
             AudSoe.PlayOneShot(AudKpEN[SelecttIndex]);
         }
-        Invoke("TweenTimeIng", AudKpCN[SelecttIndex].length);
+        Invoke("TweenTimeIng", (UIEventControl.ENCN == 0 ? AudKpCN[SelecttIndex] : AudKpEN[SelecttIndex]).length);
         IsTween = true;
     }
     public void ToScoring()
@@ -206,7 +206,7 @@ public class G2Control : MonoBehaviour, GControl {
         {
             AudSoe.PlayOneShot(AudKpEN[SelecttIndex]);
         }
-        Invoke("TweenTimeIng", AudKpCN[SelecttIndex].length);
+        Invoke("TweenTimeIng", (UIEventControl.ENCN == 0 ? AudKpCN[SelecttIndex] : AudKpEN[SelecttIndex]).length);
         IsTween = true;
     }
     private void TweenTimeIng()

@@ -115,6 +115,7 @@ public class G3Control : MonoBehaviour, GControl {
             UseSelectIndex = -1;
             IsTiming = false;
             SetTimerImage(-1);
+            SetShiWu();
             Round = 0;
             GameType = 0;
             if (UIEventControl.ENCN == 0)
@@ -126,7 +127,7 @@ public class G3Control : MonoBehaviour, GControl {
                 AudSoe.PlayOneShot(AudEN[0]);
             }
 
-            Invoke("TweenBeginGame", AudEN[0].length);
+            Invoke("TweenBeginGame", (UIEventControl.ENCN == 0 ? AudCN[0] : AudEN[0]).length);
             IsTween = true;
         }
         catch (System.Exception)
@@ -145,7 +146,7 @@ public class G3Control : MonoBehaviour, GControl {
         {
             AudSoe.PlayOneShot(AudKpEN[SelecttIndex]);
         }
-        Invoke("TweenTimeIng", AudKpCN[SelecttIndex].length);
+        Invoke("TweenTimeIng", (UIEventControl.ENCN == 0 ? AudKpCN[SelecttIndex] : AudKpEN[SelecttIndex]).length);
         IsTween = true;
     }
     public void ToScoring()
@@ -209,7 +210,7 @@ public class G3Control : MonoBehaviour, GControl {
         {
             AudSoe.PlayOneShot(AudKpEN[SelecttIndex]);
         }
-        Invoke("TweenTimeIng", AudKpCN[SelecttIndex].length);
+        Invoke("TweenTimeIng", (UIEventControl.ENCN == 0 ? AudKpCN[SelecttIndex] : AudKpEN[SelecttIndex]).length);
         IsTween = true;
     }
     private void TweenTimeIng()
