@@ -29,7 +29,10 @@ public static class Program
             string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             if (words[0] == "quit") break;
-            if (!Run(words)) Console.WriteLine("unknown command: " + line.Trim());
+            bool known;
+            try { known = Run(words); }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) { known = false; }
+            if (!known) Console.WriteLine("unknown command: " + line.Trim());
         }
         return 0;
     }

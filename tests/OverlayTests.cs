@@ -56,6 +56,9 @@ public class OverlayTests
         Assert.True(host.Index("sound fish2/audio/cn fish2 cn", spoken) > spoken);
         Assert.Null(Host.Caption(screens[2]));
         Assert.Equal("fish", Host.Caption(screens[3]));
+
+        Host ipad = new Host("wait 2; tap 1952 100; card fish2; wait 0.5; tap 290 1380; wait 0.2; screen", "2048x1536");
+        Assert.Equal("鱼", Host.Caption(ipad.Screens()[0]));
     }
 
     [Fact]

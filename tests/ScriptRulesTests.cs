@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // The project's own rules, called in the program's process: TimeIng's draws, ControlGloble's input helpers, and the
-// cards on models that the host's scenes do not hold, driven by the host's own commands.
+// scripts on scenes or platforms that the host does not build, driven by the host's own commands.
 [Collection("in process")]
 public class ScriptRulesTests
 {
@@ -86,6 +86,17 @@ public class ScriptRulesTests
         Assert.DoesNotContain(lines, l => l.StartsWith("error"));
         foreach (string card in cards)
             Assert.True(lines.Count(l => l == "animation " + card + "/" + card + "_prefab hd 0") >= 2, card);
+    }
+
+    [Fact]
+    public void ScreenshotOnAnIphoneIsTakenWithNoAndroidCall()
+    {
+        StringWriter output = Load("EnCard", 1136, 640);
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        Do("wait 0.1; tap 1077 68; tap 68 163; wait 6");
+        Application.platform = RuntimePlatform.Android;
+        Assert.Contains("screenshot ", output.ToString());
+        Assert.DoesNotContain("android ", output.ToString());
     }
 
     [Fact]

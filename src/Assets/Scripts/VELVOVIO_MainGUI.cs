@@ -403,7 +403,7 @@ public class VELVOVIO_MainGUI : MonoBehaviour {
 						ControlGloble.soundType=2;
 					}
 				}
-				flag=pengzhuang(new Rect(Screen.width/1920.0f*186,Screen.height/1080.0f*830,Screen.width/1920.0f*111,Screen.height/1080.0f*184),Input.mousePosition.x,Screen.height-Input.mousePosition.y);
+				flag=pengzhuang(new Rect(biliw+scw/2048.0f*175,bilih+sch/1536.0f*1310,scw/2048.0f*90,sch/1536.0f*147),Input.mousePosition.x,Screen.height-Input.mousePosition.y);
 				if(flag==1)
 				{
 					displaylan=!displaylan;
@@ -710,9 +710,11 @@ public class VELVOVIO_MainGUI : MonoBehaviour {
 			{
 				
 				yidongtupian=false;
-				AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-				jo.Call("GetCurrentScreen", Application.persistentDataPath+"/"+imagename);  
+				if(Application.platform==RuntimePlatform.Android){
+					AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+					jo.Call("GetCurrentScreen", Application.persistentDataPath+"/"+imagename);  
+				}
 			}
 		}
 		
