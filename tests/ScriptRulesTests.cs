@@ -102,11 +102,7 @@ public class ScriptRulesTests
     [Fact]
     public void GuiRectTestRefusesTouchesOnTheSlidersOnly()
     {
-        Screen.width = 1920;
-        Screen.height = 1080;
-        Player.Output = TextWriter.Null;
-        Player.SceneBuilder = Scenes.Build;
-        Player.LoadScene("EnCard");
+        Load("EnCard", 1920, 1080);
         Player.Frame();
         Assert.True(ControlGloble.GuiRectTest(new Vector3(960, 1080 - 1000, 0)));
         Assert.True(ControlGloble.GuiRectTest(new Vector3(1850, 1080 - 700, 0)));
