@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 15 to 17: Game3 and GameBf on their cards, and UVAnimation on G2's character.
+// Game3 and GameBf on their cards, and UVAnimation on G2's character.
 public class CardGameTests
 {
     const string Start = "wait 2; tap 1820 115; ";

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Jobs 2 to 7: the AR cards of the card scene, seen, tapped, turned and scaled.
+// The AR cards of the card scene, seen, tapped, turned and scaled.
 public class CardTests
 {
     const string Start = "wait 2; tap 1820 115; ";

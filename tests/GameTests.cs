@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 11 to 14 and 18: the game cards, the listening games G1, G2 and G3, their score screen and the back key.
+// The game cards, the listening games G1, G2 and G3, their score screen and the back key.
 public class GameTests
 {
     const string Start = "wait 2; tap 1820 115; ";

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 8 to 10: VELVOVIO_MainGUI's overlay on the card scene, on the phone and the iPad.
+// VELVOVIO_MainGUI's overlay on the card scene, on the phone and the iPad.
 public class OverlayTests
 {
     const string Start = "wait 2; tap 1820 115; ";

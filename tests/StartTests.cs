@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 1: the loading scene, its ring turning, goes on to the card scene or to the scene chosen before it.
+// The loading scene, its ring turning, goes on to the card scene or to the scene chosen before it.
 public class StartTests
 {
     [Fact]
